@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public static class Debugger {
+
+	public static void Log (string text) {
+		Debug.Log (text);
+	}
+}

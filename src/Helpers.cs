@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public static class Helpers {
+
+	/// <summary>
+	/// What the main orthographic camera sees, in world units.
+	/// </summary>
+	public static Bounds OrthographicBounds () {
+		Camera camera = Camera.main;
+		float height = camera.orthographicSize * 2;
+		return new Bounds (camera.transform.position, new Vector3 (height * camera.aspect, height, 0));
+	}
+}

@@ -1,0 +1,13 @@
+/// <summary>
+/// Analytics events, logged through the Debugger.
+/// </summary>
+public static class MyAnalytics {
+
+	public static void LogClick (string name) {
+		Debugger.Log ("analytics: " + name);
+	}
+
+	public static void ShoppedItem (int level, int coins) {
+		Debugger.Log ("analytics: shopped level " + level + " with " + coins + " coins");
+	}
+}
