@@ -7,11 +7,11 @@ public static class Everyplay
     static bool recording, paused;
     static readonly Dictionary<string, object> metadata = new Dictionary<string, object>();
 
-    static event Action<bool> ready;
+    // Recording is always ready: each handler hears so as it is added.
     public static event Action<bool> ReadyForRecording
     {
-        add { ready += value; value(true); }
-        remove { ready -= value; }
+        add { value(true); }
+        remove { }
     }
     public static event Action RecordingStarted, RecordingStopped;
 
