@@ -112,20 +112,21 @@ public class ShopTile : MonoBehaviour {
 		if (!init || IAP){
 			return;
 		}
+		//get the proper quantity from stats
+		int value = 5;
+
+		// A default of 5 is shown when stats has no slot for this tile yet. Unlimited tiles take
+		// their slot too, so that each tile's slot stays at its sibling index.
+		if (gc.stats.ShopQty.Length > myIndex){
+			value = gc.stats.ShopQty [myIndex];
+		}else{
+			gc.store.AddQtyToInventory ();
+		}
 		if (unlimited){
 			// -1 marks unlimited stock; Buy also checks unlimited directly.
 			quantity = -1;
 			qty.text = "~";
 			return;
-		}
-		//get the proper quantity from stats
-		int value = 5;
-
-		// A default of 5 is shown when stats has no slot for this tile yet.
-		if (gc.stats.ShopQty.Length > myIndex){
-			value = gc.stats.ShopQty [myIndex];
-		}else{
-			gc.store.AddQtyToInventory ();
 		}
 
 		//output to quantity and string to allow fo editing later

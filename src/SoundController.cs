@@ -95,7 +95,7 @@ public class SoundController : MonoBehaviour
 		// the opposite value.
 		bool toggle = !InAudio.Music.IsMuted (music);
 
-		MyAnalytics.LogClick ("Turning music " + ((toggle == false) ? "OFF" : "ON"));
+		MyAnalytics.LogClick ("Turning music " + ((toggle == true) ? "OFF" : "ON"));
 		InAudio.Music.Mute (music, toggle);
 		gc.stats.MusicOn = !toggle;
 		gc.hud.UpdateSoundToggleText ();
