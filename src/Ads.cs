@@ -1,8 +1,6 @@
 using UnityEngine;
 
-/// <summary>
-/// Plain and rewarded ads. Removing ads skips only the plain ones.
-/// </summary>
+// Plain and rewarded ads. Removing ads skips only the plain ones.
 public class Ads : MonoBehaviour {
 
 	public void ShowNoRewardAd () {

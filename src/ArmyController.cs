@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections;
 
-/// <summary>
-/// An enemy army from pool 0. Its skeletons are its children; it walks a step a turn to the gate.
-/// </summary>
+// An enemy army from pool 0. Its skeletons are its children; it walks a step a turn to the gate.
 public class ArmyController : MonoBehaviour, IFastPoolItem {
 
 	public bool archerCanAttack;
@@ -32,9 +30,7 @@ public class ArmyController : MonoBehaviour, IFastPoolItem {
 		transform.position = gate.transform.position + new Vector3 (steps, 0, 0);
 	}
 
-	/// <summary>
-	/// Archers reach the army once 3 steps or fewer remain; at the gate it attacks for size + level.
-	/// </summary>
+	// Archers reach the army once 3 steps or fewer remain; at the gate it attacks for size + level.
 	public void MyTurn () {
 		if (health <= 0) {
 			return;

@@ -1,8 +1,6 @@
 using UnityEngine;
 
-/// <summary>
-/// The tile board: hands out wood and rock and flashes a tile's neighbours. The tiles are its children.
-/// </summary>
+// The tile board: hands out wood and rock and flashes a tile's neighbours. The tiles are its children.
 public class BoardScript : MonoBehaviour {
 
 	TileScript.TileType current;
@@ -26,9 +24,7 @@ public class BoardScript : MonoBehaviour {
 		return false;
 	}
 
-	/// <summary>
-	/// Un-flashes every tile, then flashes the occupied 4-neighbours of (x, y) that hold the type.
-	/// </summary>
+	// Un-flashes every tile, then flashes the occupied 4-neighbours of (x, y) that hold the type.
 	public void FlashNeighbors (int x, int y, TileScript.TileType type) {
 		foreach (TileScript tile in GetComponentsInChildren<TileScript> ()) {
 			tile.ResetFlash ();

@@ -1,8 +1,6 @@
 using UnityEngine;
 
-/// <summary>
-/// Game states, the item levels handed out and the tutorial's starting board.
-/// </summary>
+// Game states, the item levels handed out and the tutorial's starting board.
 public static class Definitions {
 
 	public enum GameStates {

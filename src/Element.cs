@@ -2,9 +2,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using System.Collections;
 
-/// <summary>
-/// One board cell. Child 0 shows the item, the cell's own SpriteRenderer the ground.
-/// </summary>
+// One board cell. Child 0 shows the item, the cell's own SpriteRenderer the ground.
 public class Element : MonoBehaviour, IPointerDownHandler, IPointerEnterHandler {
 
 	public int x;
@@ -54,9 +52,7 @@ public class Element : MonoBehaviour, IPointerDownHandler, IPointerEnterHandler 
 		return bonus;
 	}
 
-	/// <summary>
-	/// A building adds 10 points a level, twice for a bonus. Only an item the player placed combines.
-	/// </summary>
+	// A building adds 10 points a level, twice for a bonus. Only an item the player placed combines.
 	public virtual void PlaceItem (int item, bool userPlaced = true, bool addScore = true, bool bonus = false) {
 		level = item;
 		this.bonus = bonus;

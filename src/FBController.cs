@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Facebook.Unity;
 
-/// <summary>
-/// Facebook login, sharing, permissions and scores, behind SocialController on the same object.
-/// </summary>
+// Facebook login, sharing, permissions and scores, behind SocialController on the same object.
 public class FBController : MonoBehaviour {
 
 	public static new bool enabled = true;
@@ -67,9 +65,7 @@ public class FBController : MonoBehaviour {
 		FetchScores (rankingList, true);
 	}
 
-	/// <summary>
-	/// Fills the list with a row a score, highest first, after clearing the rows it had.
-	/// </summary>
+	// Fills the list with a row a score, highest first, after clearing the rows it had.
 	void FetchScores (Transform list, bool ranked) {
 		FB.API ("/app/scores", HttpMethod.GET, result => {
 			if (!string.IsNullOrEmpty (result.Error)) {

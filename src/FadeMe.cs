@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections;
 
-/// <summary>
-/// Fades the sprites below it in or out over 0.25 s. After fading out it deactivates.
-/// </summary>
+// Fades the sprites below it in or out over 0.25 s. After fading out it deactivates.
 public class FadeMe : MonoBehaviour {
 
 	public void FadeIt (bool fadeOut) {

@@ -1,8 +1,6 @@
 using UnityEngine;
 
-/// <summary>
-/// Runs the turns. The other parts reach each other through its singleton.
-/// </summary>
+// Runs the turns. The other parts reach each other through its singleton.
 public class GameController : MonoBehaviour {
 
 	public static GameController instance;
@@ -35,9 +33,7 @@ public class GameController : MonoBehaviour {
 		return currentState != Definitions.GameStates.gameover;
 	}
 
-	/// <summary>
-	/// The mini nuke empties an occupied cell, any other item fills a free one; else no turn is taken.
-	/// </summary>
+	// The mini nuke empties an occupied cell, any other item fills a free one; else no turn is taken.
 	public void PlayTurn (Element cell) {
 		if (!IsRunning ()) {
 			return;

@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-/// <summary>
-/// The 6x6 board. Its cells are its children, cell (x, y) at world (x, y).
-/// </summary>
+// The 6x6 board. Its cells are its children, cell (x, y) at world (x, y).
 public class GridController : MonoBehaviour {
 
 	[SerializeField]Sprite ground, grass;
@@ -49,9 +47,7 @@ public class GridController : MonoBehaviour {
 		return new Vector3 (x, y, 0);
 	}
 
-	/// <summary>
-	/// The cells joined to start through 4-neighbours of its level.
-	/// </summary>
+	// The cells joined to start through 4-neighbours of its level.
 	List<Element> Connected (Element start) {
 		List<Element> group = new List<Element> {start};
 		for (int i = 0; i < group.Count; i++) {
@@ -62,9 +58,7 @@ public class GridController : MonoBehaviour {
 		return group;
 	}
 
-	/// <summary>
-	/// Each enemy steps to a random free neighbour; one with none is trapped and turns into junk.
-	/// </summary>
+	// Each enemy steps to a random free neighbour; one with none is trapped and turns into junk.
 	public void MoveAllUnits (bool animate) {
 		List<Element> enemies = new List<Element> ();
 		foreach (Element cell in cells) {
@@ -84,11 +78,9 @@ public class GridController : MonoBehaviour {
 		}
 	}
 
-	/// <summary>
-	/// Three or more joined equal buildings become one of the next level on the placed cell, a bonus
-	/// one from four, and again up the levels. A pillar takes the highest neighbouring level that
-	/// completes a chain, else it turns into a tombstone.
-	/// </summary>
+	// Three or more joined equal buildings become one of the next level on the placed cell, a bonus
+	// one from four, and again up the levels. A pillar takes the highest neighbouring level that
+	// completes a chain, else it turns into a tombstone.
 	public void Combine (Element cell) {
 		if (cell.level == 100) {
 			int best = 0;
@@ -111,9 +103,7 @@ public class GridController : MonoBehaviour {
 		}
 	}
 
-	/// <summary>
-	/// Each building from level 4 gives level - 3 coins a turn, twice for a bonus.
-	/// </summary>
+	// Each building from level 4 gives level - 3 coins a turn, twice for a bonus.
 	public int Income () {
 		int income = 0;
 		foreach (Element cell in cells) {

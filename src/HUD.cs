@@ -2,9 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
 
-/// <summary>
-/// Keeps the coin, turn and score texts current and opens the panels.
-/// </summary>
+// Keeps the coin, turn and score texts current and opens the panels.
 public class HUD : MonoBehaviour {
 
 	[SerializeField]Text coins, turns, score, message, messageBox, musicToggle, soundToggle;
@@ -41,9 +39,7 @@ public class HUD : MonoBehaviour {
 		message.gameObject.SetActive (false);
 	}
 
-	/// <summary>
-	/// The box stays open until the player closes it.
-	/// </summary>
+	// The box stays open until the player closes it.
 	public void ShowMessageBox (string text) {
 		messageBox.text = text;
 		messageBox.transform.parent.gameObject.SetActive (true);

@@ -2,9 +2,7 @@ using UnityEngine;
 
 public static class Helpers {
 
-	/// <summary>
-	/// What the main orthographic camera sees, in world units.
-	/// </summary>
+	// What the main orthographic camera sees, in world units.
 	public static Bounds OrthographicBounds () {
 		Camera camera = Camera.main;
 		float height = camera.orthographicSize * 2;

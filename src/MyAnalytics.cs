@@ -1,6 +1,4 @@
-/// <summary>
-/// Analytics events, logged through the Debugger.
-/// </summary>
+// Analytics events, logged through the Debugger.
 public static class MyAnalytics {
 
 	public static void LogClick (string name) {

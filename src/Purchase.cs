@@ -1,8 +1,6 @@
 using UnityEngine;
 
-/// <summary>
-/// The in-app purchases: four coin packs and the removal of ads, paid through the app store.
-/// </summary>
+// The in-app purchases: four coin packs and the removal of ads, paid through the app store.
 public class Purchase : MonoBehaviour {
 
 	public const string kCoinPack1 = "coinpack1", kCoinPack2 = "coinpack2", kCoinPack3 = "coinpack3", kCoinPack4 = "coinpack4", kRemoveAds = "removeads";

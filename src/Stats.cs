@@ -1,8 +1,6 @@
 using UnityEngine;
 
-/// <summary>
-/// The player's numbers. PlayerPrefs keeps them between starts.
-/// </summary>
+// The player's numbers. PlayerPrefs keeps them between starts.
 public class Stats {
 
 	public int score;
@@ -12,9 +10,7 @@ public class Stats {
 	public int turnsUsed;
 	public bool doubleIncomeBuff;
 
-	/// <summary>
-	/// One count a shop tile, by sibling index; empty until the tiles add theirs.
-	/// </summary>
+	// One count a shop tile, by sibling index; empty until the tiles add theirs.
 	public int[] ShopQty {
 		get {
 			string saved = PlayerPrefs.GetString ("shopQty", "");

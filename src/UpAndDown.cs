@@ -1,8 +1,6 @@
 using UnityEngine;
 
-/// <summary>
-/// Bobs up and down around its location.
-/// </summary>
+// Bobs up and down around its location.
 public class UpAndDown : MonoBehaviour {
 
 	Vector3 location;

@@ -1,6 +1,5 @@
 // Stand-in for Unity's values, renderers and UI types: only what the game calls.
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -53,7 +52,6 @@ namespace UnityEngine
         public static Color white => new Color(1, 1, 1);
         public static Color cyan => new Color(0, 1, 1);
         public static Color blue => new Color(0, 0, 1);
-        public static Color yellow => new Color(1, 0.92f, 0.016f);
     }
 
     public struct Bounds
