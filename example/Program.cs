@@ -54,15 +54,14 @@ public static class Program
 
     static GameObject Find(string name) => Engine.objects.FirstOrDefault(o => o.name == name) ?? throw new Exception("no object " + name);
 
-    // A button: calls the method on each component of the object that has it.
+    // A button: calls the method on the first component of the object that has it.
     static void Call(GameObject go, string method, string arg)
     {
         int args = arg == null ? 0 : 1;
-        var calls = go.components.Select(c => (c, m: c.GetType().GetMethods().FirstOrDefault(m => m.Name == method
-            && m.GetParameters().Count(p => !p.IsOptional) <= args && m.GetParameters().Length >= args))).Where(x => x.m != null).ToArray();
-        if (calls.Length == 0) throw new Exception("no method " + method + " on " + go.name);
-        foreach (var (c, m) in calls)
-            m.Invoke(c, m.GetParameters().Select((p, i) => i < args ? Convert.ChangeType(arg, p.ParameterType) : p.DefaultValue).ToArray());
+        var (c, m) = go.components.Select(c => (c, m: c.GetType().GetMethods().FirstOrDefault(m => m.Name == method
+            && m.GetParameters().Count(p => !p.IsOptional) <= args && m.GetParameters().Length >= args))).FirstOrDefault(x => x.m != null);
+        if (m == null) throw new Exception("no method " + method + " on " + go.name);
+        m.Invoke(c, m.GetParameters().Select((p, i) => i < args ? Convert.ChangeType(arg, p.ParameterType) : p.DefaultValue).ToArray());
     }
 
     static void Point(string kind, GameObject go)
