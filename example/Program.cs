@@ -1,7 +1,6 @@
 // The host: builds the scene, then runs a command a line from standard input, one frame after each.
 using System;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
