@@ -34,11 +34,12 @@ public class UnitController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Plays the hit trigger, since no separate reset state is used.
+	/// Plays the hit trigger, since no separate reset state is used. The editor also calls Reset
+	/// when the component is added, before Awake has found the Animator.
 	/// </summary>
 	public void Reset()
 	{
-		anim.SetTrigger (hitID);
+		if (anim) anim.SetTrigger (hitID);
 	}
 
 	public void Attack()
