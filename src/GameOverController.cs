@@ -11,12 +11,12 @@ public class GameOverController : MonoBehaviour
 	[SerializeField] private GameObject fbshare, fbScores, fbPhotoShare, fbLogin, fbPostPermission, shareReplay;
 
 	private GameController gc;
-	private Recordings epCrt;
+	private Recordings recordings;
 
 	void Start()
 	{
 		gc = GameController.instance;
-		epCrt = GameObject.FindGameObjectWithTag("Recording").GetComponent<Recordings> ();
+		recordings = GameObject.FindGameObjectWithTag("Recording").GetComponent<Recordings> ();
 	}
 
 	public void Showing()
@@ -26,7 +26,7 @@ public class GameOverController : MonoBehaviour
 		if (!gc) 
 		{
 			gc = GameController.instance;
-			epCrt = GameObject.FindGameObjectWithTag("Recording").GetComponent<Recordings> ();
+			recordings = GameObject.FindGameObjectWithTag("Recording").GetComponent<Recordings> ();
 		}
 
 		SoundController.instance.MusicSoftenFor (4.5f);
@@ -62,9 +62,9 @@ public class GameOverController : MonoBehaviour
 		}
 
 		// A recording is stopped before the replay share button is offered.
-		if (epCrt.hasRecording) 
+		if (recordings.hasRecording) 
 		{
-			epCrt.Stop ();
+			recordings.Stop ();
 			shareReplay.SetActive (true);
 		}
 		else 
