@@ -26,7 +26,7 @@ public class SoundController : MonoBehaviour
 			{
 				_instance = GameObject.FindObjectOfType<SoundController>();
 
-				if(_instance.dontDestoryOnLoad)
+				if(_instance.dontDestroyOnLoad)
 					GameObject.DontDestroyOnLoad(_instance.gameObject);
 			}
 
@@ -37,7 +37,7 @@ public class SoundController : MonoBehaviour
 	/// <summary>
 	/// Never assigned in the code shown, so it stays false and neither DontDestroyOnLoad call runs.
 	/// </summary>
-	private bool dontDestoryOnLoad;
+	private bool dontDestroyOnLoad;
 	void Awake()
 	{
 		// The first instance wins and any later duplicate is destroyed.
@@ -47,7 +47,7 @@ public class SoundController : MonoBehaviour
 
 			_instance = this;
 
-			if (dontDestoryOnLoad)
+			if (dontDestroyOnLoad)
 				GameObject.DontDestroyOnLoad (this);
 		}
 		else if (this != _instance)
