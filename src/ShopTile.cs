@@ -49,7 +49,7 @@ public class ShopTile : MonoBehaviour {
 			if (icon){
 				transform.GetChild (1).GetComponent<Image>().sprite = icon;
 			}else{
-				transform.GetChild (1).GetComponent<Image>().enabled = false;;
+				transform.GetChild (1).GetComponent<Image>().enabled = false;
 			}
 
 			// The sibling index is this tile's slot in stats.ShopQty, so reordering tiles shifts

@@ -92,7 +92,7 @@ public sealed class XMLFileProperties : ScriptableObject {
 	/// </summary>
 	public static void RefreshAssetList() {
 		_instances = new List<XMLFileProperties>();
-		UnityEngine.Object[] objs = Resources.LoadAll(_path, typeof(XMLFileProperties)) as UnityEngine.Object[];
+		UnityEngine.Object[] objs = Resources.LoadAll(_path, typeof(XMLFileProperties));
 		foreach(UnityEngine.Object obj in objs) {
 			_instances.Add(obj as XMLFileProperties);
 		}
